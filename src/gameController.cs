@@ -176,14 +176,12 @@ public class gameController : MonoBehaviour
             levelFailed.SetActive(true);
             gameOver = true;
         }
-        // The left grass rules use >= but the right ones use >, so equal numbers fail on the left
-        // and are allowed on the right.
         if (buffaloCountLeft >= grassCountLeft && boatScr.boatOnLeft == 1 && grassCountLeft >= 1)
         {
             levelFailed.SetActive(true);
             gameOver = true;
         }
-        if (buffaloCountRight > grassCountRight && boatScr.boatOnLeft == -1 && grassCountRight >= 1)
+        if (buffaloCountRight >= grassCountRight && boatScr.boatOnLeft == -1 && grassCountRight >= 1)
         {
             levelFailed.SetActive(true);
             gameOver = true;
@@ -193,7 +191,7 @@ public class gameController : MonoBehaviour
             levelFailed.SetActive(true);
             gameOver = true;
         }
-        if (zebraCountRight > grassCountRight && boatScr.boatOnLeft == -1 && grassCountRight >= 1)
+        if (zebraCountRight >= grassCountRight && boatScr.boatOnLeft == -1 && grassCountRight >= 1)
         {
             levelFailed.SetActive(true);
             gameOver = true;
