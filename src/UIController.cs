@@ -193,6 +193,18 @@ public class UIController : MonoBehaviour
 
     public void UpdateTimerUI()
     {
+        secondsCount += Time.deltaTime;
+        if (secondsCount >= 60)
+        {
+            minuteCount++;
+            secondsCount = 0;
+        }
+        if (minuteCount >= 60)
+        {
+            hourCount++;
+            minuteCount = 0;
+        }
+        timerText.text = hourCount + "h:" + minuteCount + "m:" + (int)secondsCount + "s";
     }
 
     public void NextScene()
@@ -348,6 +360,7 @@ public class UIController : MonoBehaviour
 
     public void ShowLeaderBoard()
     {
+        Social.ShowLeaderboardUI();
     }
 
     public void tutorialScreen()
