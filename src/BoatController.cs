@@ -27,6 +27,20 @@ public class BoatController : MonoBehaviour
         boatOnLeft = -1;
     }
 
+    // The seat to fill: 1 when a passenger sits on seat 0 (boat x minus 0.27, one above the boat), else 0.
+    public int FreeSeat()
+    {
+        Vector3 firstSeat = new Vector3(transform.position.x - 0.27f, 1 + transform.position.y, transform.position.z);
+        foreach (Transform passenger in transform)
+        {
+            if (passenger.position == firstSeat)
+            {
+                return 1;
+            }
+        }
+        return 0;
+    }
+
     // Update is called once per frame
     void Update()
     {

@@ -75,9 +75,9 @@ public class buffaloController : MonoBehaviour
             if(boatScr.numberInBoat <= 1 && hit.collider.transform.position == this.transform.position && !buffaloInBoat && buffaloOnLeft == boatScr.boatOnLeft)
             { 
                 this.transform.parent = boatScr.transform;
-                // A t of 51 is clamped to 1 by Lerp, so this lands straight on the seat: x offset
-                // 0.8 per seat already used.
-                this.transform.position = Vector3.Lerp(this.transform.position, new Vector3(boatScr.transform.position.x + boatScr.numberInBoat * 0.8f - 0.27f, 1 + boatScr.transform.position.y, boatScr.transform.position.z), 51);
+                // A t of 51 is clamped to 1 by Lerp, so this lands straight on the free seat: x offset
+                // 0.8 per seat.
+                this.transform.position = Vector3.Lerp(this.transform.position, new Vector3(boatScr.transform.position.x + boatScr.FreeSeat() * 0.8f - 0.27f, 1 + boatScr.transform.position.y, boatScr.transform.position.z), 51);
                 boatScr.numberInBoat = boatScr.numberInBoat + 1;
                 if (boatScr.boatOnLeft == -1)
                 {

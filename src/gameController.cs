@@ -67,8 +67,8 @@ public class gameController : MonoBehaviour
         }
 
         // Win is checked only once the boat is on the right and empty, which means everything has
-        // been unloaded there.
-        if (boatScr.boatOnLeft == 1 && boatScr.numberInBoat == 0 && !checkIt)
+        // been unloaded there, and never after a failure.
+        if (boatScr.boatOnLeft == 1 && boatScr.numberInBoat == 0 && !checkIt && !gameOver)
         {
             checkIt = true;
         }

@@ -69,9 +69,8 @@ public class grassController : MonoBehaviour
             if(boatScr.numberInBoat <= 1 && hit.collider.transform.position == this.transform.position && !grassInBoat && grassOnLeft == boatScr.boatOnLeft)
             { 
                 this.transform.parent = boatScr.transform;
-                // Lerp clamps t to 1, so this jumps to the seat: x offset 0.8 per seat already
-                // taken.
-                this.transform.position = Vector3.Lerp(this.transform.position, new Vector3(boatScr.transform.position.x + boatScr.numberInBoat * 0.8f - 0.27f, 1 + boatScr.transform.position.y, boatScr.transform.position.z), 51);
+                // Lerp clamps t to 1, so this jumps to the free seat: x offset 0.8 per seat.
+                this.transform.position = Vector3.Lerp(this.transform.position, new Vector3(boatScr.transform.position.x + boatScr.FreeSeat() * 0.8f - 0.27f, 1 + boatScr.transform.position.y, boatScr.transform.position.z), 51);
                 boatScr.numberInBoat = boatScr.numberInBoat + 1;
                 if (boatScr.boatOnLeft == -1)
                 {

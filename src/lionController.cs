@@ -67,8 +67,8 @@ public class lionController : MonoBehaviour
             if(boatScr.numberInBoat <= 1 && hit.collider.transform.position == this.transform.position && !lionInBoat && lionOnLeft == boatScr.boatOnLeft)
             { 
                 this.transform.parent = boatScr.transform;
-                // Seat x: 0 taken gives boat x minus 0.27, and 1 taken gives boat x plus 0.53.
-                this.transform.position = new Vector3(boatScr.transform.position.x + boatScr.numberInBoat * 0.8f - 0.27f, 1 + boatScr.transform.position.y, boatScr.transform.position.z);
+                // Seat x: seat 0 is boat x minus 0.27, and seat 1 is boat x plus 0.53.
+                this.transform.position = new Vector3(boatScr.transform.position.x + boatScr.FreeSeat() * 0.8f - 0.27f, 1 + boatScr.transform.position.y, boatScr.transform.position.z);
                 boatScr.numberInBoat = boatScr.numberInBoat + 1;
                 if (boatScr.boatOnLeft == -1)
                 {

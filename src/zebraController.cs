@@ -68,9 +68,8 @@ public class zebraController : MonoBehaviour
             if(boatScr.numberInBoat <= 1 && hit.collider.transform.position == this.transform.position && !zebraInBoat && zebraOnLeft == boatScr.boatOnLeft)
             {
                 this.transform.parent = boatScr.transform;
-                // Lerp clamps the 51 to 1, so the zebra snaps to the seat offset 0.8 per seat
-                // taken.
-                this.transform.position = Vector3.Lerp(this.transform.position, new Vector3(boatScr.transform.position.x + boatScr.numberInBoat * 0.8f - 0.27f, 1 + boatScr.transform.position.y, boatScr.transform.position.z), 51);
+                // Lerp clamps the 51 to 1, so the zebra snaps to the free seat, offset 0.8 per seat.
+                this.transform.position = Vector3.Lerp(this.transform.position, new Vector3(boatScr.transform.position.x + boatScr.FreeSeat() * 0.8f - 0.27f, 1 + boatScr.transform.position.y, boatScr.transform.position.z), 51);
                 boatScr.numberInBoat = boatScr.numberInBoat + 1;
                 if (boatScr.boatOnLeft == -1)
                 {

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (namespace UnityEngine): only the types and members that the game's
 // scripts call, and the few that the host needs to build a scene. Player.cs runs the frames.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -74,7 +75,7 @@ namespace UnityEngine
     }
 
     // Position only: no rotation or scale.
-    public class Transform : Component
+    public class Transform : Component, IEnumerable
     {
         Transform parentTransform;
         readonly List<Transform> children = new List<Transform>();
@@ -110,6 +111,9 @@ namespace UnityEngine
         }
 
         public void Translate(Vector3 translation) => position += translation;
+
+        // Enumerates the children.
+        public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
     }
 
     public struct Vector3

@@ -46,6 +46,7 @@ public class CrossingTests
 
         Assert.Contains("zebra1 (-4, 0)", Then("click -2.27 0"));
         Assert.Equal((1, 1, 1), (Find<BoatController>().numberInBoat, Find<gameController>().zebraCountLeft, Find<gameController>().zebraCountBoat));
+        Assert.Contains("zebra1 (-2.27, 0)", Then("click -4 0"));
     }
 
     [Fact]
@@ -106,5 +107,8 @@ public class CrossingTests
             "click 4 0", Cross, Arrive, "click -2.27 0",
             "click -6 0", "click -5 0", Cross, Arrive, "click 1.73 0", "click 2.53 0"));
         Assert.Contains("levelFailed", Then("click 5 0", Cross, Arrive));
+
+        Assert.Contains("levelFailed", Play("Level06", "click -5 0", "click -7 0", Cross, Arrive, "click 1.73 0", "click 2.53 0",
+            "click 5 0", Cross, Arrive, "click -4 0", Cross, Arrive, "click 2.53 0", Cross, Arrive));
     }
 }
