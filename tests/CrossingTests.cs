@@ -3,7 +3,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Jobs 6 to 9 and the rules they rest on, played through the example's scenes. Animals start at
+// Crossings and the food and win rules, played through the example's scenes. Animals start at
 // x = -4, -5, -6 ... on the left bank; seats are at x -2.27 and -1.47 on the left, 1.73 and 2.53 on the right.
 public class CrossingTests
 {

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static CrossingTests;
 
-// Jobs 1 to 5 and 10 to 12: the menu and level UI, played through the example's scenes.
+// The menu and level UI, played through the example's scenes.
 public class MenuTests
 {
     static string Logged(Action play)
